@@ -48,7 +48,7 @@ namespace NSort
 
 			for(int times=0; times < log; times++)
 			{
-				for(k=0; k < cols/2; k++)// rows sort
+				for(k=0; k < (cols + 1)/2; k++)// rows sort
 				{
 					// phases are: 1/2 odd, 2/2 even
 					// always sort in the order: 0x(Up), 2<x(Down), 4<x(Up), 6<x(Down), ...
@@ -73,7 +73,7 @@ namespace NSort
 			}
 
 			// rows final sort
-			for(k=0; k < cols/2; k++)
+			for(k=0; k < (cols + 1)/2; k++)
 			{
 				// phases are: 1/2 odd, 2/2 even
 

@@ -75,7 +75,7 @@ namespace GalroTec.Misc
                 string name = item.DisplayName;
                 outputList.Add(item.Index, name);
             }
-            string ret = Misc.CollectionToString.SortedListToString<int, string>(outputList, "|");
+            string ret = CollectionToString.SortedListToString<int, string>(outputList, "|");
             using (StreamWriter writer = new StreamWriter("TimeZoneInfomationList.txt"))
             {
                 writer.Write(ret);
