@@ -15,9 +15,9 @@
 static const int default_menu[MENU_SIZE] = { SC_RESTORE, SC_MOVE, SC_SIZE, SC_MINIMIZE, SC_MAXIMIZE, SC_CLOSE };
 
 struct menu { int items[MENU_SIZE]; int count; };
-struct window { struct menu system_menu; int menu_ready; };
 
-static struct window console_window;
+static int console_window;
+static struct menu system_menu;
 
 int QueryPerformanceFrequency(long long *frequency)
 {
@@ -39,24 +39,25 @@ void *GetConsoleWindow(void)
 	return &console_window;
 }
 
-/* bRevert nonzero puts every default command back in the menu. */
-void *GetSystemMenu(struct window *window, int bRevert)
+/* The first call, and any with bRevert nonzero, puts every default command in the menu. */
+void *GetSystemMenu(void *window, int bRevert)
 {
-	if (window == NULL)
+	static int ready;
+	if (window != &console_window)
 		return NULL;
-	if (!window->menu_ready || bRevert) {
-		memcpy(window->system_menu.items, default_menu, sizeof default_menu);
-		window->system_menu.count = MENU_SIZE;
-		window->menu_ready = 1;
+	if (!ready || bRevert) {
+		memcpy(system_menu.items, default_menu, sizeof default_menu);
+		system_menu.count = MENU_SIZE;
+		ready = 1;
 	}
-	return &window->system_menu;
+	return &system_menu;
 }
 
 /* Only MF_BYCOMMAND (0) is known: nPosition is the command to take out. */
 int DeleteMenu(struct menu *menu, int nPosition, int wFlags)
 {
 	int i;
-	if (menu == NULL || wFlags != 0)
+	if (menu != &system_menu || wFlags != 0)
 		return 0;
 	for (i = 0; i < menu->count; i++) {
 		if (menu->items[i] == nPosition) {
