@@ -71,7 +71,7 @@ namespace GalroTec
                     int.Parse(strArr[0].Substring(0, 2)),
                     int.Parse(strArr[0].Substring(2, 2)),
                     int.Parse(strArr[0].Substring(4, 2)),
-                    (int)(double.Parse("0." + strArr[1]) * 1000));
+                    (int)(double.Parse("0." + strArr[1], System.Globalization.CultureInfo.InvariantCulture) * 1000));
             }
             else if (strArr.Length == 3)
             {

@@ -84,9 +84,8 @@ namespace GalroTec
                 for (int column = 0; column < vector.Length; column++)
                 {
                     T item = _ll[column][row];
-                    // Items match by ToString text, so 1 and "1" are equal. A null item or vector
-                    // element throws.
-                    if (item.ToString() != vector[column].ToString())
+                    // Items match by Equals; a null item matches only a null vector element.
+                    if (!Equals(item, vector[column]))
                     {
                         break;
                     }

@@ -9,10 +9,8 @@ namespace NSort
 
         public override void Sort(IList list)
         {
-            // The buffer is an IComparable[] seen as object[]. Storing an element that does not
-            // implement IComparable throws ArrayTypeMismatchException, even with a custom
-            // comparer.
-            object[] scratch = new System.IComparable[list.Count];
+            // A plain object[] buffer, so elements that only a custom comparer orders can be stored.
+            object[] scratch = new object[list.Count];
             Sort(list, 0, list.Count - 1, scratch);
         }
 

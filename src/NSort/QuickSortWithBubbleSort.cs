@@ -47,8 +47,7 @@ namespace NSort
                 // The middle element is the pivot and is parked at the end, so already sorted
                 // input still splits evenly.
                 object pivot = list[(first + last) / 2];
-                list[(first + last) / 2] = list[last];
-                list[last] = pivot;                
+                Swapper.Swap(list, (first + last) / 2, last);
                 while(first < last)
                 {
                     while (Comparer.Compare(list[first], pivot) <= 0 && first < last)

@@ -58,6 +58,10 @@ namespace GalroTec.Tests
             Dir.CopyFolder(top, copy(), true, true);
             Assert.Equal(Names(top), Names(copy()));
             Assert.Throws<ArgumentException>(() => Dir.CopyFolder(new DirectoryInfo(Path.Combine(_dir.FullName, "none")), copy(), true));
+            DirectoryInfo kept = Directory.CreateDirectory(Path.Combine(_dir.FullName, "kept", "a"));
+            File.WriteAllText(Path.Combine(kept.FullName, "old.txt"), "old");
+            Dir.CopyFolder(top, kept.Parent, true, false);
+            Assert.Equal(Names(top).Concat(new[] { Path.Combine("a", "old.txt") }).OrderBy(n => n), Names(kept.Parent));
 
             Dir.CreateFolder(copy(), false);
             Assert.Equal(Names(top), Names(copy()));

@@ -60,5 +60,36 @@ namespace GalroTec.Tests
             Assert.True(swap.Calls > 0);
             Assert.Throws<ArgumentNullException>(() => new HeapSort(null, swap));
         }
+
+        private class Box
+        {
+            public int Value;
+        }
+
+        private class BoxComparer : IComparer
+        {
+            public int Compare(object x, object y) { return ((Box)x).Value.CompareTo(((Box)y).Value); }
+        }
+
+        private class MirrorSwap : ISwap
+        {
+            public ArrayList Mirror;
+            public void Swap(IList array, int left, int right) { new DefaultSwap().Swap(array, left, right); new DefaultSwap().Swap(Mirror, left, right); }
+            public void Set(IList array, int left, int right) { array[left] = array[right]; Mirror[left] = Mirror[right]; }
+            public void Set(IList array, int left, object obj) { array[left] = obj; Mirror[left] = obj; }
+        }
+
+        [Theory]
+        [MemberData(nameof(Sorters))]
+        public void SortsItemsOnlyTheCallersComparerOrdersAndMovesThemThroughItsSwap(SwapSorter sorter)
+        {
+            ArrayList list = new ArrayList(Enumerable.Range(0, 40).Select(i => new Box { Value = i * 7 % 40 }).ToArray());
+            MirrorSwap swap = new MirrorSwap { Mirror = new ArrayList(list) };
+            sorter.Comparer = new BoxComparer();
+            sorter.Swapper = swap;
+            sorter.Sort(list);
+            Assert.Equal(Enumerable.Range(0, 40), list.Cast<Box>().Select(b => b.Value));
+            Assert.Equal(list.Cast<Box>(), swap.Mirror.Cast<Box>());
+        }
     }
 }

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
+using System.Security.Cryptography;
 using System.Text.RegularExpressions;
 using System.Threading;
 using GalroTec.Comparers;
@@ -59,6 +60,16 @@ namespace GalroTec.Tests
             Assert.Equal(new TimeSpan(0, 9, 30, 5, 500), DateTimeConverter.ToTime("093005.5"));
             Assert.Equal(new TimeSpan(9, 30, 5), DateTimeConverter.ToTime("9:30:5"));
             Assert.Equal(new TimeSpan(0, 9, 30, 5, 250), DateTimeConverter.ToTime("9:30:5.25"));
+            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                Assert.Equal(new TimeSpan(0, 9, 30, 5, 500), DateTimeConverter.ToTime("093005.5"));
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+            }
 
             DateTime moment = new DateTime(2024, 1, 31, 9, 30, 5, 250);
             Assert.Equal(moment, DateTimeConverter.ToDateTime("2024-01-31", "9:30:5.25"));
@@ -118,6 +129,12 @@ namespace GalroTec.Tests
             Assert.Equal(1, vectors.IndexOf(new[] { 3, 4 }));
             Assert.Throws<ArgumentException>(() => vectors.Add(new[] { 1, 2, 3 }));
             Assert.Throws<ArgumentException>(() => vectors.IndexOf(new[] { 1 }));
+
+            object item = new object();
+            VectorList<object> objects = new VectorList<object>(1);
+            objects.Add(new[] { item });
+            Assert.Equal(-1, objects.IndexOf(new[] { new object() }));
+            Assert.True(objects.Contains(new[] { item }));
         }
 
         [Fact]
@@ -131,6 +148,7 @@ namespace GalroTec.Tests
             Assert.DoesNotMatch(RegexPattern.RalativeDir, @"dir\\sub");
             Assert.Matches(RegexPattern.AbsoluteDir, @"D:\dir\sub");
             Assert.DoesNotMatch(RegexPattern.AbsoluteDir, @"dir\sub");
+            Assert.False(new Regex(RegexPattern.AbsoluteDir, RegexOptions.None, TimeSpan.FromSeconds(5)).IsMatch(@"D:\dir\" + new string('a', 40) + "/"));
             new RegexPattern().TestRegex();
         }
 
@@ -140,7 +158,9 @@ namespace GalroTec.Tests
             string encrypted = SymmitricEncryption.EncryptString("Hello, world.", "pws");
             Assert.NotEqual("Hello, world.", encrypted);
             Assert.Equal("Hello, world.", SymmitricEncryption.DecryptString(encrypted, "pws"));
-            Assert.StartsWith("Password error", SymmitricEncryption.DecryptString(encrypted, "wrong"));
+            Assert.Throws<CryptographicException>(() => SymmitricEncryption.DecryptString(encrypted, "wrong"));
+            Assert.Throws<CryptographicException>(() => SymmitricEncryption.DecryptString("not base64!", "pws"));
+            Assert.Equal("Café ü", SymmitricEncryption.DecryptString(SymmitricEncryption.EncryptString("Café ü", "pws"), "pws"));
             byte[] data = { 0, 1, 2, 255, 128 };
             Assert.Equal(data, SymmitricEncryption.DecryptByteArray(SymmitricEncryption.EncryptByteArray(data, "pws"), "pws"));
             new SymmitricEncryption().TestSymmitricEncryption();

@@ -33,6 +33,10 @@ namespace GalroTec.Misc
                 // propagate to the caller.
                 Console.WriteLine("PolicyException: {0}", e.Message);
             }         
+            finally
+            {
+                AppDomain.Unload(appDomain);
+            }
         }
     }
 }

@@ -178,7 +178,7 @@ namespace GalroTec.Misc
 			{
 				for (int index = 0; index < directories.Length; index++)
 				{
-					CopyFolder(directories[index], new DirectoryInfo(to.FullName + "\\" + directories[index].Name), copySubfolder);
+					CopyFolder(directories[index], new DirectoryInfo(to.FullName + "\\" + directories[index].Name), copySubfolder, deleteOldFolder);
 				}
 			}
 		}

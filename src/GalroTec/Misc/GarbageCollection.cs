@@ -15,7 +15,7 @@ namespace GalroTec.Misc
         /// <returns></returns>
         [DllImport("kernel32.dll")]
         private static extern int SetProcessWorkingSetSize(IntPtr process,
-                        int minSize, int maxSize);
+                        IntPtr minSize, IntPtr maxSize);
 
         public static void CollectAndWaitForPendingFinalizers(bool setProcessWorkingSetSize)
         {
@@ -26,7 +26,7 @@ namespace GalroTec.Misc
             {
                 // You must use Win2K or later to use the SetProcessWorkingSetSize
                 // function.
-                SetProcessWorkingSetSize(Process.GetCurrentProcess().Handle, -1, -1);
+                SetProcessWorkingSetSize(Process.GetCurrentProcess().Handle, (IntPtr)(-1), (IntPtr)(-1));
             }
         }
     }

@@ -28,6 +28,7 @@ namespace GalroTec.Misc
                 process.StartInfo.WorkingDirectory = workingDir;
                 process.Start();
                 process.WaitForExit(timeoutMilisecond);
+                process.Dispose();
             }
         }
 
@@ -53,6 +54,7 @@ namespace GalroTec.Misc
                 process.StartInfo.UseShellExecute = false;
                 process.StartInfo.WorkingDirectory = workingDir;
                 process.Start();
+                process.Dispose();
             }
         }
 
@@ -68,6 +70,7 @@ namespace GalroTec.Misc
                 process.StartInfo.Arguments = arguments;
                 process.StartInfo.WorkingDirectory = workingDir;
                 process.Start();
+                process.Dispose();
             }
         }
     }

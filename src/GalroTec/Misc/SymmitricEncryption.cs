@@ -90,14 +90,14 @@ namespace GalroTec.Misc
         {
             try
             {
-                byte[] data = System.Text.Encoding.ASCII.GetBytes(dataToEncrypt);
+                byte[] data = System.Text.Encoding.UTF8.GetBytes(dataToEncrypt);
                 byte[] encryptedBase64 = EncryptByteArray(data, password);
                 string ret = Convert.ToBase64String(encryptedBase64);
                 return ret;
             }
             catch (Exception e)
             {
-                return "Password error\r\n" + e;
+                throw new CryptographicException("Password error", e);
             }
         }
 
@@ -138,12 +138,12 @@ namespace GalroTec.Misc
             {
                 byte[] data = Convert.FromBase64String(dataToDecrypt);
                 byte[] decrypted = DecryptByteArray(data, password);
-                string ret = System.Text.Encoding.ASCII.GetString(decrypted);
+                string ret = System.Text.Encoding.UTF8.GetString(decrypted);
                 return ret;
             }
             catch (Exception e)
             {
-                return "Password error\r\n" + e;
+                throw new CryptographicException("Password error", e);
             }
         }
 

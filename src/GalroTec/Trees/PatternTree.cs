@@ -29,13 +29,16 @@ namespace GalroTec.Trees
         public override void AddNode(string[] propertyNameAndValueArray, T memoObject)
         {
             GoodPropertyAndValuePath(propertyNameAndValueArray);
-            // Parses each entry only to check it; the results are discarded. A malformed entry,
-            // unknown name or non-integer value stops the add before the tree changes.
+            // Parses each entry only to check it; the values are discarded. A malformed entry,
+            // unknown or repeated name or non-integer value stops the add before the tree changes.
+            List<string> propertyNames = new List<string>();
             foreach(string nameAndValue in propertyNameAndValueArray)
             {
                 string propertyName;
                 int value;
                 GetPropertyNameAndValue(nameAndValue, out propertyName, out value);
+                GoodValue.Assert(!propertyNames.Contains(propertyName));
+                propertyNames.Add(propertyName);
             }
             base.AddNode(propertyNameAndValueArray, memoObject);
         }
