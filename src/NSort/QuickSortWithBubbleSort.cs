@@ -12,14 +12,14 @@ namespace NSort
 
         public override void Sort(IList list)
         {
-            Sort1(list, 0, list.Count - 1);
+            QuickSort(list, 0, list.Count - 1);
         }
 
         /// <summary>
         /// Bubble sort on low..high: each outer pass carries the largest remaining element up to
         /// outer.
         /// </summary>
-        private void Sort2(IList list, int low, int high)
+        private void BubbleSort(IList list, int low, int high)
         {
             for (int outer = high; outer > low; --outer)
             {
@@ -33,14 +33,14 @@ namespace NSort
             }
         }
 
-        private void Sort1(IList list, int fromPos, int toPos)
+        private void QuickSort(IList list, int fromPos, int toPos)
         {
             int first = fromPos, last = toPos;
             // Ranges of at most 17 elements, that is high - low <= 16, use bubble sort. An empty
             // list gives -1 here and is handled too.
             if (last - first <= 16)
             {
-                Sort2(list, first, last);
+                BubbleSort(list, first, last);
             }
             else
             {
@@ -67,8 +67,8 @@ namespace NSort
                 // takes its slot, so neither recursive call includes the pivot.
                 Swapper.Set(list, toPos, list[last]);
                 Swapper.Set(list, last, pivot);
-                Sort1(list, fromPos, first - 1);
-                Sort1(list, last + 1, toPos);
+                QuickSort(list, fromPos, first - 1);
+                QuickSort(list, last + 1, toPos);
             }
         }
     }
