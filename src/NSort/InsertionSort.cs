@@ -32,13 +32,13 @@ namespace NSort
 			for(int i = 1; i < list.Count; i++)
 			{
 				int j = i;
-				object B = list[i];
-				while((j > 0) && (Comparer.Compare(list[j-1], B) > 0))
+				object value = list[i];
+				while((j > 0) && (Comparer.Compare(list[j-1], value) > 0))
 				{
 					Swapper.Set(list, j, list[j-1]);
 					j--;
 				}
-				Swapper.Set(list, j, B);
+				Swapper.Set(list, j, value);
 			}
 		}
 
