@@ -91,8 +91,8 @@ namespace GalroTec.Misc
             try
             {
                 byte[] data = System.Text.Encoding.UTF8.GetBytes(dataToEncrypt);
-                byte[] encryptedBase64 = EncryptByteArray(data, password);
-                string ret = Convert.ToBase64String(encryptedBase64);
+                byte[] encrypted = EncryptByteArray(data, password);
+                string ret = Convert.ToBase64String(encrypted);
                 return ret;
             }
             catch (Exception e)
@@ -111,14 +111,13 @@ namespace GalroTec.Misc
         {
             try
             {
-                byte[] data = dataToEncrypt;
                 byte[] rijnKey, rijnIV;
                 GetKeysFromPassword(password, out rijnKey, out rijnIV);
                 
                 // encrypt
-                byte[] encryoted = EncryptData(data, rijnKey, rijnIV);
+                byte[] encrypted = EncryptData(dataToEncrypt, rijnKey, rijnIV);
 
-                return encryoted;
+                return encrypted;
             }
             catch (Exception e)
             {
@@ -159,10 +158,9 @@ namespace GalroTec.Misc
             {
                 byte[] rijnKey, rijnIV;
                 GetKeysFromPassword(password, out rijnKey, out rijnIV);
-                byte[] data = dataToDecrypt;
 
                 // decrypt
-                byte[] decrypted = DecryptData(data, rijnKey, rijnIV);
+                byte[] decrypted = DecryptData(dataToDecrypt, rijnKey, rijnIV);
 
                 return decrypted;
             }
@@ -177,8 +175,8 @@ namespace GalroTec.Misc
             string data = "Hello.";
             string password = "pws";
 
-            string encrypdString = SymmitricEncryption.EncryptString(data, password);
-            string decryptString = SymmitricEncryption.DecryptString(encrypdString, password);
+            string encryptedString = SymmitricEncryption.EncryptString(data, password);
+            string decryptString = SymmitricEncryption.DecryptString(encryptedString, password);
         }
     }
 }
