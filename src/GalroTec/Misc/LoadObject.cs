@@ -16,22 +16,21 @@ namespace GalroTec.Misc
             // Relative paths resolve against the current directory.
             GoodValue.Assert(file.Exists);
             Assembly assembly = Assembly.LoadFile(file.FullName);
-            object result;
-            result = assembly.CreateInstance(typeName.ToLower(), true);
+            object result = assembly.CreateInstance(typeName.ToLower(), true);
             return result;
         }
 
-        private static object Method3(string typeName, Assembly assembly, object result)
+        private static object CreateInstanceInCurrentDomain(string typeName, Assembly assembly)
         {
             AppDomain.CurrentDomain.Load(assembly.FullName);
-            result = AppDomain.CurrentDomain.CreateInstanceAndUnwrap(
+            object result = AppDomain.CurrentDomain.CreateInstanceAndUnwrap(
                 assembly.FullName, typeName);
             return result;
         }
 
-        private static object Method2(string typeName, Assembly assembly, object result)
+        private static object CreateInstanceWithActivator(string typeName, Assembly assembly)
         {
-            result = Activator.CreateInstance(
+            object result = Activator.CreateInstance(
                 assembly.FullName, typeName).Unwrap();
             return result;
         }
