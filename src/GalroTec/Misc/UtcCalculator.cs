@@ -22,8 +22,8 @@ namespace GalroTec.Misc
                 {
                     DateTime utcTimeFromBpcl = item.ToUniversalTime(localTime);
                     int dlfActiveInMinutes = (int)((localTime - utcTimeFromBpcl).TotalMinutes - item.StandardBias);
-                    string resultString = string.Format("L:{0},U:{1},DLS:{2}", localTime.ToString("yyyy-MM-dd HH:mm:ss.FFF"),
-                                     utcTimeFromBpcl.ToString("yyyy-MM-dd HH:mm:ss.FFF"), dlfActiveInMinutes);
+                    string resultString = string.Format("L:{0},U:{1},DLS:{2}", localTime.ToString(DateTimeFormatType.Complete),
+                                     utcTimeFromBpcl.ToString(DateTimeFormatType.Complete), dlfActiveInMinutes);
                     outputList.Add(resultString);
                 }
                 using (StreamWriter writer = new StreamWriter(string.Format("LocalToUTC\\{0}.txt", name)))
@@ -50,8 +50,8 @@ namespace GalroTec.Misc
                 {
                     DateTime localTime = item.ToLocalTime(utcTime);
                     int dlfActiveInMinutes = (int)((localTime - utcTime).TotalMinutes - item.StandardBias);
-                    string resultString = string.Format("U:{0},L:{1},DLS:{2}", utcTime.ToString("yyyy-MM-dd HH:mm:ss.FFF"),
-                                     localTime.ToString("yyyy-MM-dd HH:mm:ss.FFF"), dlfActiveInMinutes);
+                    string resultString = string.Format("U:{0},L:{1},DLS:{2}", utcTime.ToString(DateTimeFormatType.Complete),
+                                     localTime.ToString(DateTimeFormatType.Complete), dlfActiveInMinutes);
                     outputList.Add(resultString);
                 }
                 using (StreamWriter writer = new StreamWriter(string.Format("UTCToLocal\\{0}.txt", name)))
