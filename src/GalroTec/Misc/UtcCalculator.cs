@@ -21,9 +21,9 @@ namespace GalroTec.Misc
                 for(DateTime localTime = begin; localTime < end; localTime = localTime.AddHours(1))
                 {
                     DateTime utcTimeFromBpcl = item.ToUniversalTime(localTime);
-                    int dlfActiveInMinutes = (int)((localTime - utcTimeFromBpcl).TotalMinutes - item.StandardBias);
+                    int dlsActiveInMinutes = (int)((localTime - utcTimeFromBpcl).TotalMinutes - item.StandardBias);
                     string resultString = string.Format("L:{0},U:{1},DLS:{2}", localTime.ToString(DateTimeFormatType.Complete),
-                                     utcTimeFromBpcl.ToString(DateTimeFormatType.Complete), dlfActiveInMinutes);
+                                     utcTimeFromBpcl.ToString(DateTimeFormatType.Complete), dlsActiveInMinutes);
                     outputList.Add(resultString);
                 }
                 using (StreamWriter writer = new StreamWriter(string.Format("LocalToUTC\\{0}.txt", name)))
@@ -49,9 +49,9 @@ namespace GalroTec.Misc
                 for (DateTime utcTime = begin; utcTime < end; utcTime = utcTime.AddHours(1))
                 {
                     DateTime localTime = item.ToLocalTime(utcTime);
-                    int dlfActiveInMinutes = (int)((localTime - utcTime).TotalMinutes - item.StandardBias);
+                    int dlsActiveInMinutes = (int)((localTime - utcTime).TotalMinutes - item.StandardBias);
                     string resultString = string.Format("U:{0},L:{1},DLS:{2}", utcTime.ToString(DateTimeFormatType.Complete),
-                                     localTime.ToString(DateTimeFormatType.Complete), dlfActiveInMinutes);
+                                     localTime.ToString(DateTimeFormatType.Complete), dlsActiveInMinutes);
                     outputList.Add(resultString);
                 }
                 using (StreamWriter writer = new StreamWriter(string.Format("UTCToLocal\\{0}.txt", name)))
