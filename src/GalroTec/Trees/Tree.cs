@@ -89,7 +89,6 @@ namespace GalroTec.Trees
         {
             GoodValue.Assert(nodeNamePath != null);
             List<int> nodeNameIdPath = new List<int>();
-            List<int> existingNodeIdPath = new List<int>();
             for (int i = 0; i < nodeNamePath.Length; i++)
             {
                 string nodeName = nodeNamePath[i];
@@ -99,8 +98,7 @@ namespace GalroTec.Trees
                 }
                 int nodeId = _nodeNameMap.GetId(nodeName);
                 // A name may occur only once per path: {"a","b","a"} is rejected.
-                GoodValue.Assert(!existingNodeIdPath.Contains(nodeId));
-                existingNodeIdPath.Add(nodeId);
+                GoodValue.Assert(!nodeNameIdPath.Contains(nodeId));
                 nodeNameIdPath.Add(nodeId);
             }
             return nodeNameIdPath;
