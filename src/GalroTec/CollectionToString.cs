@@ -65,17 +65,16 @@ namespace GalroTec
 		{
 			GoodValue.Assert(keys != null);
 			StringBuilder sb = new StringBuilder();
-			bool flag;
+			bool isFirst;
 			if (keys != null && keys.Count > 0)
 			{
-				// The flag marks the first key, so the delimiter goes only between keys.
-				flag = true;
+				isFirst = true;
 				foreach (T0 key in keys)
 				{
-					if (flag)
+					if (isFirst)
 					{
 						sb.Append(key.ToString());
-						flag = false;
+						isFirst = false;
 					}
 					else
 					{
@@ -90,16 +89,16 @@ namespace GalroTec
 		{
 			GoodValue.Assert(values != null);
 			StringBuilder sb = new StringBuilder();
-			bool flag;
+			bool isFirst;
 			if (values != null && values.Count > 0)
 			{
-				flag = true;
+				isFirst = true;
 				foreach (T1 value in values)
 				{
-					if (flag)
+					if (isFirst)
 					{
 						sb.Append(value.ToString());
-						flag = false;
+						isFirst = false;
 					}
 					else
 					{
