@@ -35,9 +35,9 @@ namespace GalroTec.Misc
         /// <returns>total ram in KB.</returns>
         public double GetTotalPhysicalRam()
         {
-            ManagementObjectSearcher win32_Proc = new ManagementObjectSearcher("root\\CIMV2", "SELECT * FROM Win32_OperatingSystem");
+            ManagementObjectSearcher win32_OperatingSystem = new ManagementObjectSearcher("root\\CIMV2", "SELECT * FROM Win32_OperatingSystem");
             double total = 0;
-            foreach (ManagementObject managementObject in win32_Proc.Get())
+            foreach (ManagementObject managementObject in win32_OperatingSystem.Get())
                 // note: physically unit is KB, don't use byte unit
                 total += Double.Parse(managementObject["TotalVisibleMemorySize"].ToString());
             return total; // KB
@@ -49,9 +49,9 @@ namespace GalroTec.Misc
         /// <returns>total free ram</returns>
         public double GetTotalFreeRam()
         {
-            ManagementObjectSearcher win32_Proc = new ManagementObjectSearcher("root\\CIMV2", "SELECT * FROM Win32_OperatingSystem");
+            ManagementObjectSearcher win32_OperatingSystem = new ManagementObjectSearcher("root\\CIMV2", "SELECT * FROM Win32_OperatingSystem");
             double freeRam = 0;
-            foreach (ManagementObject managementObject in win32_Proc.Get())
+            foreach (ManagementObject managementObject in win32_OperatingSystem.Get())
                 // note: physically unit is KB, don't use byte unit
                 freeRam += Double.Parse(managementObject["FreePhysicalMemory"].ToString());
             return freeRam; //KB
