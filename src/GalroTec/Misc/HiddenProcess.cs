@@ -7,7 +7,7 @@ namespace GalroTec.Misc
     /// </summary>
     public class HiddenProcess
     {
-        private static object _obj = new object();
+        private static object _syncObj = new object();
 
         /// <summary>
         /// Start a process without a window and wait for it to exit
@@ -18,7 +18,7 @@ namespace GalroTec.Misc
         /// <param name="timeoutMilisecond">max time to wait</param>
         public static void StartAndWaitForExit(string workingDir, string executableName, string arguments, int timeoutMilisecond)
         {
-            lock (_obj)
+            lock (_syncObj)
             {
                 Process process = new Process();
                 process.StartInfo.FileName = executableName;
@@ -45,7 +45,7 @@ namespace GalroTec.Misc
         /// </summary>
         public static void Start(string workingDir, string executableName, string arguments)
         {
-            lock (_obj)
+            lock (_syncObj)
             {
                 Process process = new Process();
                 process.StartInfo.FileName = executableName;
@@ -63,7 +63,7 @@ namespace GalroTec.Misc
         /// </summary>
         public static void StartWithWindow(string workingDir, string executableName, string arguments)
         {
-            lock (_obj)
+            lock (_syncObj)
             {
                 Process process = new Process();
                 process.StartInfo.FileName = executableName;
