@@ -148,7 +148,7 @@ namespace GalroTec.Tests
             Assert.DoesNotMatch(RegexPattern.RalativeDir, @"dir\\sub");
             Assert.Matches(RegexPattern.AbsoluteDir, @"D:\dir\sub");
             Assert.DoesNotMatch(RegexPattern.AbsoluteDir, @"dir\sub");
-            Assert.False(new Regex(RegexPattern.AbsoluteDir, RegexOptions.None, TimeSpan.FromSeconds(5)).IsMatch(@"D:\dir\" + new string('a', 40) + "/"));
+            Assert.DoesNotMatch(new Regex(RegexPattern.AbsoluteDir, RegexOptions.None, TimeSpan.FromSeconds(5)), @"D:\dir\" + new string('a', 40) + "/");
             new RegexPattern().TestRegex();
         }
 
